@@ -1,0 +1,68 @@
+// Stand-in for Xbox Live's gamer services (licence/trial, store and profiles), which MonoGame
+// does not have and which are not rebuilt here. It holds only the members the game calls.
+// The store always answers unpaid: the game stays in trial mode whatever SimulateTrialMode is
+// set to, and only a test's own call to Guide.Purchase ends the trial. No profile is ever
+// signed in, and ShowMarketplace opens nothing, as there is no store.
+using System.Collections.Generic;
+
+namespace Microsoft.Xna.Framework.GamerServices
+{
+    public class GamerServicesComponent : GameComponent
+    {
+        public GamerServicesComponent(Game game) : base(game)
+        {
+        }
+    }
+
+    public static class Guide
+    {
+        public static bool SimulateTrialMode { get; set; }
+
+        public static bool IsTrialMode { get; private set; } = true;
+
+        public static void ShowMarketplace(PlayerIndex player)
+        {
+        }
+
+        // For tests only: stands for a purchase made in the store.
+        internal static void Purchase()
+        {
+            IsTrialMode = false;
+        }
+    }
+
+    public class GamerPrivileges
+    {
+        public bool AllowPurchaseContent { get; internal set; }
+    }
+
+    public class Gamer
+    {
+        public static SignedInGamerCollection SignedInGamers { get; } = new SignedInGamerCollection();
+    }
+
+    public class SignedInGamer : Gamer
+    {
+        public bool IsSignedInToLive { get; internal set; }
+
+        public GamerPrivileges Privileges { get; } = new GamerPrivileges();
+    }
+
+    public class SignedInGamerCollection
+    {
+        private readonly Dictionary<PlayerIndex, SignedInGamer> gamers = new Dictionary<PlayerIndex, SignedInGamer>();
+
+        public int Count => gamers.Count;
+
+        public SignedInGamer this[PlayerIndex index] => gamers.TryGetValue(index, out SignedInGamer gamer) ? gamer : null;
+    }
+}
+
+// XNA's networking and storage namespaces, imported by the game and not used by it.
+namespace Microsoft.Xna.Framework.Net
+{
+}
+
+namespace Microsoft.Xna.Framework.Storage
+{
+}
