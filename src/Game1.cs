@@ -168,8 +168,6 @@ namespace Pong
         {
             graphics.PreferredBackBufferWidth = SCREEN_WIDTH;
             graphics.PreferredBackBufferHeight = SCREEN_HEIGHT;
-            graphics.MinimumVertexShaderProfile = ShaderProfile.VS_1_1;
-            graphics.MinimumPixelShaderProfile = ShaderProfile.PS_2_0;
             graphics.ApplyChanges();
 
             fAspectRatio = graphics.GraphicsDevice.DisplayMode.AspectRatio;
@@ -410,7 +408,7 @@ namespace Pong
             graphics.GraphicsDevice.Clear(Color.Black);
 
             // Draw Bg Effects in Base SpriteBatch, pre-bloom
-            spriteBatch.Begin(SpriteBlendMode.Additive);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive);
             EffectManager.Draw(spriteBatch, 0);
             spriteBatch.End();
 
@@ -418,7 +416,7 @@ namespace Pong
             Bloom.Draw(gameTime);            
 
             // Draw base sprites
-            spriteBatch.Begin(SpriteBlendMode.Additive);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive);
             if (bXMarketingActive == false)
             {
 
