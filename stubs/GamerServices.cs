@@ -1,8 +1,9 @@
 // Stand-in for Xbox Live's gamer services (licence/trial, store and profiles), which MonoGame
 // does not have and which are not rebuilt here. It holds only the members the game calls.
 // The store always answers unpaid: the game stays in trial mode whatever SimulateTrialMode is
-// set to, and only a test's own call to Guide.Purchase ends the trial. No profile is ever
-// signed in, and ShowMarketplace opens nothing, as there is no store.
+// set to; only a test, through the internal setter of IsTrialMode, stands for a purchase that
+// ends the trial. No profile is ever signed in, and ShowMarketplace opens nothing, as there is
+// no store.
 using System.Collections.Generic;
 
 namespace Microsoft.Xna.Framework.GamerServices
@@ -18,22 +19,16 @@ namespace Microsoft.Xna.Framework.GamerServices
     {
         public static bool SimulateTrialMode { get; set; }
 
-        public static bool IsTrialMode { get; private set; } = true;
+        public static bool IsTrialMode { get; internal set; } = true;
 
         public static void ShowMarketplace(PlayerIndex player)
         {
-        }
-
-        // For tests only: stands for a purchase made in the store.
-        internal static void Purchase()
-        {
-            IsTrialMode = false;
         }
     }
 
     public class GamerPrivileges
     {
-        public bool AllowPurchaseContent { get; internal set; }
+        public bool AllowPurchaseContent { get; }
     }
 
     public class Gamer
@@ -43,7 +38,7 @@ namespace Microsoft.Xna.Framework.GamerServices
 
     public class SignedInGamer : Gamer
     {
-        public bool IsSignedInToLive { get; internal set; }
+        public bool IsSignedInToLive { get; }
 
         public GamerPrivileges Privileges { get; } = new GamerPrivileges();
     }
