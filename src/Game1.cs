@@ -354,10 +354,10 @@ namespace Pong
                     if (PadInput[i].Buttons.RightShoulder == ButtonState.Pressed)
                         Sound.IncVolumes(1, 1);
 
-                    if (KeyInput.IsKeyDown(Keys.Y))
+                    if (KeyInput.IsKeyDown(Keys.Y) && OldKeyInput.IsKeyUp(Keys.Y))
                         bDisplayButtonHelp = !bDisplayButtonHelp;
 
-                    if (KeyInput.IsKeyDown(Keys.Insert))
+                    if (KeyInput.IsKeyDown(Keys.Insert) && OldKeyInput.IsKeyUp(Keys.Insert))
                         graphics.ToggleFullScreen();
 
 
@@ -368,7 +368,7 @@ namespace Pong
                         {
                             StoryPage.Update(fTimeDelta);                        
 
-                            if ((PadInput[i].Buttons.Back == ButtonState.Pressed && OldPadInput[i].Buttons.Back != ButtonState.Pressed) || KeyInput.IsKeyDown(Keys.Back))
+                            if ((PadInput[i].Buttons.Back == ButtonState.Pressed && OldPadInput[i].Buttons.Back != ButtonState.Pressed) || (KeyInput.IsKeyDown(Keys.Back) && OldKeyInput.IsKeyUp(Keys.Back)))
                             {
                                 iGameMode = GAME_MODE_TRIVIA;
                                 Trivia.Get_Next_Question();
@@ -382,7 +382,7 @@ namespace Pong
                             Trivia.Update(fTimeDelta);                        
                         }
 
-                        if ((PadInput[i].Buttons.Start == ButtonState.Pressed && OldPadInput[i].Buttons.Start != ButtonState.Pressed) || KeyInput.IsKeyDown(Keys.Escape))
+                        if ((PadInput[i].Buttons.Start == ButtonState.Pressed && OldPadInput[i].Buttons.Start != ButtonState.Pressed) || (KeyInput.IsKeyDown(Keys.Escape) && OldKeyInput.IsKeyUp(Keys.Escape)))
                             Program.game.bPauseActive = !Program.game.bPauseActive;
 
                     }

@@ -64,10 +64,9 @@ namespace Pong
 
             }
 
-            if(Game1.PadInput[whichjoy].Buttons.Start == ButtonState.Pressed && Game1.OldPadInput[whichjoy].Buttons.Start != ButtonState.Pressed || Game1.KeyInput.IsKeyDown(Keys.Escape))
+            if(Game1.PadInput[whichjoy].Buttons.Start == ButtonState.Pressed && Game1.OldPadInput[whichjoy].Buttons.Start != ButtonState.Pressed || Game1.KeyInput.IsKeyDown(Keys.Escape) && Game1.OldKeyInput.IsKeyUp(Keys.Escape))
             {                
-                // Start on the active pad toggles pause; Escape is read as held, not as a new
-                // press.
+                // Start on the active pad or Escape toggles pause, each on a new press only.
                 Program.game.bPauseActive = !Program.game.bPauseActive;
             }
 

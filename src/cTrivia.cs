@@ -304,7 +304,7 @@ namespace Pong
                     fTimeLine = 0.5f;
                     iNewTriviaScreenActive = TRIVIA_START;
                 }
-				if (Game1.PadInput[_index].Buttons.Back == ButtonState.Pressed && Game1.OldPadInput[_index].Buttons.Back != ButtonState.Pressed || Game1.KeyInput.IsKeyDown(Keys.Back))
+				if (Game1.PadInput[_index].Buttons.Back == ButtonState.Pressed && Game1.OldPadInput[_index].Buttons.Back != ButtonState.Pressed || Game1.KeyInput.IsKeyDown(Keys.Back) && Game1.OldKeyInput.IsKeyUp(Keys.Back))
 				{
 					Program.game.iGameMode = Program.game.GAME_MODE_STORY;
 				}
