@@ -103,7 +103,7 @@ namespace Pong
         private cStoryPage StoryPage;
         private cSplash Splash;
         private cPause Pause;
-        private cXMarketing XMarketing;
+        public cXMarketing XMarketing;
         private cTrivia Trivia;
         public cEffectManager EffectManager;
 

@@ -81,6 +81,8 @@ namespace Pong
                 if (Game1.PadInput[whichjoy].Buttons.B == ButtonState.Pressed && Game1.OldPadInput[whichjoy].Buttons.B != ButtonState.Pressed || Game1.KeyInput.IsKeyDown(Keys.B))
                 {
                     Program.game.bXMarketingActive = true;                    
+                    // In the trial the end screen opens on its upsell page.
+                    Program.game.XMarketing.bUpsellActive = Guide.IsTrialMode;
                 }
             }
 
