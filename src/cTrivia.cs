@@ -148,9 +148,10 @@ namespace Pong
                 for (int i = 0; i < NUM_TRIVIA; i++)
                 {
                     // The id advances before it is tested, so the starting id is the last one
-                    // checked again.
+                    // checked again. It wraps within the range the pick used, so the trial keeps
+                    // to its first 11 questions.
                     iQuestionID++;
-                    if (iQuestionID >= NUM_TRIVIA)
+                    if (iQuestionID >= iNumTrivia)
                     {
                         iQuestionID = 0;
                     }
