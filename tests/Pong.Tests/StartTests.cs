@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -17,10 +19,16 @@ namespace Pong.Tests
                 Game.bStartPressed = Game.bSplashDone = Game.bPauseActive = false;
                 splash.fTimeLine = 0;
 
-                Frames(120);
+                var active = new List<int>();
+                for (int frame = 0; frame < 240; frame++)
+                {
+                    Frames(1);
+                    active.Add(Game.EffectManager.iNumActiveEffects);
+                }
                 Assert.False(Game.bStartPressed);
                 Assert.Equal(0, splash.fTimeLine);
-                Assert.True(Game.EffectManager.iNumActiveEffects > 0);
+                Assert.Contains(active.Zip(active.Skip(1)), pair => pair.Second > pair.First); // twinkles appear
+                Assert.Contains(active.Zip(active.Skip(1)), pair => pair.Second < pair.First); // and end
 
                 Frames(2, Keys.Space);
                 Assert.True(Game.bStartPressed);
