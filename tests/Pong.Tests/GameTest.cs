@@ -80,7 +80,8 @@ namespace Pong.Tests
         /// <summary>Pad one presses these buttons (up the frame before), as a screen's Update reads it.</summary>
         protected static void Press(params Buttons[] buttons)
         {
-            Pad(new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, buttons));
+            Pad(new GamePadState(Vector2.Zero, Vector2.Zero, buttons.Contains(Buttons.LeftTrigger) ? 1 : 0,
+                buttons.Contains(Buttons.RightTrigger) ? 1 : 0, buttons));
         }
 
         protected static void Pad(GamePadState state)
