@@ -33,7 +33,7 @@ namespace Pong.Tests
         /// <summary>Runs the trivia with no input until the condition holds.</summary>
         private static void Until(Func<bool> condition)
         {
-            Pad(new Microsoft.Xna.Framework.Input.GamePadState());
+            Pad(new GamePadState());
             for (int i = 0; i < 2000 && !condition(); i++)
                 Trivia.Update(Frame);
             Assert.True(condition());
