@@ -8,6 +8,18 @@ namespace Pong.Tests
 {
     public class StartTests : GameTest
     {
+        /// <summary>The game's intro at its start, read with these keys held and no pad button.</summary>
+        private static cSplash IntroFromStart(KeyboardState keys)
+        {
+            var splash = Screen<cSplash>();
+            splash.fTimeLine = 0;
+            splash.bSkippedSplash = false;
+            Game.iWhichjoy = 0;
+            Game1.PadInput[0] = new GamePadState();
+            Game1.KeyInput = keys;
+            return splash;
+        }
+
         [Fact]
         public void TitleScreenWaitsForStartWithTwinklesThenSpaceStartsTheIntro()
         {
@@ -69,11 +81,7 @@ namespace Pong.Tests
         {
             OnGame(() =>
             {
-                var splash = Screen<cSplash>();
-                splash.fTimeLine = 0;
-                splash.bSkippedSplash = false;
-                Game.iWhichjoy = 0;
-                Game1.KeyInput = new KeyboardState(Keys.Space);
+                cSplash splash = IntroFromStart(new KeyboardState(Keys.Space));
                 while (splash.fTimeLine <= 8.5f)
                     Assert.False(splash.Update(Frame));
                 Assert.False(splash.bSkippedSplash);
@@ -95,11 +103,7 @@ namespace Pong.Tests
         {
             OnGame(() =>
             {
-                var splash = Screen<cSplash>();
-                splash.fTimeLine = 0;
-                splash.bSkippedSplash = false;
-                Game1.KeyInput = new KeyboardState();
-                Game1.PadInput[0] = new GamePadState();
+                cSplash splash = IntroFromStart(new KeyboardState());
                 for (int i = 0; i < 60 * 40; i++)
                     Assert.False(splash.Update(Frame));
                 Assert.InRange(splash.fTimeLine, 21.25f, 21.25f + Frame);
