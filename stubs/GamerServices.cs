@@ -4,8 +4,6 @@
 // set to; only a test, through the internal setter of IsTrialMode, stands for a purchase that
 // ends the trial. No profile is ever signed in, and ShowMarketplace opens nothing, as there is
 // no store.
-using System.Collections.Generic;
-
 namespace Microsoft.Xna.Framework.GamerServices
 {
     public class GamerServicesComponent : GameComponent
@@ -45,11 +43,9 @@ namespace Microsoft.Xna.Framework.GamerServices
 
     public class SignedInGamerCollection
     {
-        private readonly Dictionary<PlayerIndex, SignedInGamer> gamers = new Dictionary<PlayerIndex, SignedInGamer>();
+        public int Count => 0;
 
-        public int Count => gamers.Count;
-
-        public SignedInGamer this[PlayerIndex index] => gamers.TryGetValue(index, out SignedInGamer gamer) ? gamer : null;
+        public SignedInGamer this[PlayerIndex index] => null;
     }
 }
 
