@@ -341,6 +341,7 @@ namespace Pong
                         {
                             bStartPressed = true;
                             iWhichjoy = i;
+                            break;
                         }
                     }
                 }

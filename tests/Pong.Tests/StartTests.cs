@@ -44,6 +44,7 @@ namespace Pong.Tests
 
                 Frames(2, Keys.Space);
                 Assert.True(Game.bStartPressed);
+                Assert.Equal(0, Game.iWhichjoy); // the keyboard plays as the first pad
                 Assert.True(splash.fTimeLine > 0);
             });
         }
