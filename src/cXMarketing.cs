@@ -44,8 +44,8 @@ namespace Pong
   		
         public void Update(float _fTimeDelta)
         {
-            int k;
-            k=Program.game.iWhichjoy;
+            int whichjoy;
+            whichjoy=Program.game.iWhichjoy;
 
 		  	// Once the game is no longer a trial (e.g. bought from the store page), the upsell
 		  	// page is dropped so the normal end screen and its exit button return.
@@ -57,7 +57,7 @@ namespace Pong
 			{
 	            // Acting only when A is down now and was up last frame makes one press fire once,
 	            // not every frame it is held.
-	            if (Game1.PadInput[k].Buttons.A == ButtonState.Pressed && Game1.OldPadInput[k].Buttons.A != ButtonState.Pressed)
+	            if (Game1.PadInput[whichjoy].Buttons.A == ButtonState.Pressed && Game1.OldPadInput[whichjoy].Buttons.A != ButtonState.Pressed)
                 {
 					Program.game.Exit();
 				}
@@ -68,15 +68,15 @@ namespace Pong
 			    // Checked again so the store is only opened while still in trial mode.
 			    if (Guide.IsTrialMode==true)
 			    {
-	                if (Game1.PadInput[k].Buttons.Y == ButtonState.Pressed && Game1.OldPadInput[k].Buttons.Y != ButtonState.Pressed)
+	                if (Game1.PadInput[whichjoy].Buttons.Y == ButtonState.Pressed && Game1.OldPadInput[whichjoy].Buttons.Y != ButtonState.Pressed)
 		            {
-				        Program.game.MarketplaceShow(k);
+				        Program.game.MarketplaceShow(whichjoy);
 			        }
 			    }
 			    
 			    
 	            // A on the upsell page only closes it; a later A press on the list screen exits.
-	            if (Game1.PadInput[k].Buttons.A == ButtonState.Pressed && Game1.OldPadInput[k].Buttons.A != ButtonState.Pressed)
+	            if (Game1.PadInput[whichjoy].Buttons.A == ButtonState.Pressed && Game1.OldPadInput[whichjoy].Buttons.A != ButtonState.Pressed)
                 {
 					bUpsellActive=false;
 				}
@@ -90,38 +90,38 @@ namespace Pong
         public void Draw(SpriteBatch _Drawer)
         {
             Rectangle ImageRect;
-            Vector4 Cold;
-            Color Coll;
+            Vector4 col;
+            Color texCol;
             int iWhichCol;
             
               
-              Cold=Game1.ColDefs[0].ToVector4();
-              Coll=new Color(Cold);
+              col=Game1.ColDefs[0].ToVector4();
+              texCol=new Color(col);
               
               if (bUpsellActive==true)
               {
                  // NextDouble is below 1, so this gives 0, 1 or 2, and ColDefs must hold at least
                  // three colours. A new pick each frame makes the text flicker.
                  iWhichCol=(int)(3.0f*(float)Program.game.Rand.NextDouble());
-                 Cold=Game1.ColDefs[iWhichCol].ToVector4();
-                 Coll=new Color(Cold);
-                 _Drawer.DrawString(Program.game.Font1,sUpsellText,new Vector2(380,120),Coll);
+                 col=Game1.ColDefs[iWhichCol].ToVector4();
+                 texCol=new Color(col);
+                 _Drawer.DrawString(Program.game.Font1,sUpsellText,new Vector2(380,120),texCol);
                  _Drawer.Draw(Images[2],new Vector2(621,506),Color.White);
                  // The spaces leave room for the button icon drawn just above and to the right.
-                 _Drawer.DrawString(Program.game.Font2,"Press          to BUY",new Vector2(500,530),Coll);
+                 _Drawer.DrawString(Program.game.Font2,"Press          to BUY",new Vector2(500,530),texCol);
                  _Drawer.Draw(Images[1],new Vector2(601,586),Color.White);
-                 _Drawer.DrawString(Program.game.Font2,"Press          to Finish",new Vector2(480,610),Coll);
+                 _Drawer.DrawString(Program.game.Font2,"Press          to Finish",new Vector2(480,610),texCol);
               }   
               else
               {
                  ImageRect=new Rectangle(340,320,616,228);
-                 _Drawer.Draw(Images[0],ImageRect,Coll);
+                 _Drawer.Draw(Images[0],ImageRect,texCol);
                  iWhichCol=(int)(3.0f*(float)Program.game.Rand.NextDouble());
-                 Cold=Game1.ColDefs[iWhichCol].ToVector4();
-                 Coll=new Color(Cold);
-                 _Drawer.DrawString(Program.game.Font1,sXMarkText,new Vector2(440,100),Coll);
+                 col=Game1.ColDefs[iWhichCol].ToVector4();
+                 texCol=new Color(col);
+                 _Drawer.DrawString(Program.game.Font1,sXMarkText,new Vector2(440,100),texCol);
                  _Drawer.Draw(Images[1],new Vector2(601,556),Color.White);
-                 _Drawer.DrawString(Program.game.Font2,"Press          to Finish",new Vector2(480,580),Coll);
+                 _Drawer.DrawString(Program.game.Font2,"Press          to Finish",new Vector2(480,580),texCol);
               }  
         }
     }
