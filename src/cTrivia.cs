@@ -109,10 +109,10 @@ namespace Pong
             fFade = 1.0f;
             iQuestionNumber = 0;
 
-            // iQuestionsAsked is static, so clearing it here affects every cTrivia instance.
+            // bQuestionsAsked is static, so clearing it here affects every cTrivia instance.
             for (int i = 0; i < NUM_TRIVIA; i++)
             {
-                iQuestionsAsked[i] = false;
+                bQuestionsAsked[i] = false;
             }
         }
 
@@ -122,27 +122,27 @@ namespace Pong
         public void Get_Next_Question()
         {
 
-            // The random pick below ranges over the first iNumTrivia entries only. NextDouble
+            // The random pick below ranges over the first fNumTrivia entries only. NextDouble
             // returns a value in [0,1), so the full game gives 0..100 and the trial gives 0..10.
-            float iNumTrivia = (float)NUM_TRIVIA;
+            float fNumTrivia = NUM_TRIVIA;
 
             // Check for trial version, we don't want questions about aiens in the free version!
             if (!Guide.IsTrialMode)
             {
                 // Full version, all questions
-                iNumTrivia = (float)NUM_TRIVIA;
+                fNumTrivia = NUM_TRIVIA;
             }
             else
             {
                 // Trial version, first 11 questions are free from aliens
-                iNumTrivia = (float)11;
+                fNumTrivia = 11;
             }
 
             // Get a new question
-            iQuestionID = (int)(Program.game.Rand.NextDouble() * iNumTrivia);
+            iQuestionID = (int)(Program.game.Rand.NextDouble() * fNumTrivia);
 
             // check if question already asked
-            if (iQuestionsAsked[iQuestionID])
+            if (bQuestionsAsked[iQuestionID])
             {
                 // Loop through questions until a new question is found
                 for (int i = 0; i < NUM_TRIVIA; i++)
@@ -151,13 +151,13 @@ namespace Pong
                     // checked again. It wraps within the range the pick used, so the trial keeps
                     // to its first 11 questions.
                     iQuestionID++;
-                    if (iQuestionID >= iNumTrivia)
+                    if (iQuestionID >= fNumTrivia)
                     {
                         iQuestionID = 0;
                     }
 
                     // If a new Question is fund use it
-                    if (!iQuestionsAsked[iQuestionID])
+                    if (!bQuestionsAsked[iQuestionID])
                     {
                         break;
                     }
@@ -165,7 +165,7 @@ namespace Pong
             }
 
             // Set the question as asked for next time
-            iQuestionsAsked[iQuestionID] = true;
+            bQuestionsAsked[iQuestionID] = true;
 
         }
 
@@ -231,10 +231,10 @@ namespace Pong
         public void Draw(SpriteBatch _Drawer)
         {
             // Screen Colors!
-            Vector4 OOT = Game1.ColDefs[6].ToVector4();
+            Vector4 vCol = Game1.ColDefs[6].ToVector4();
             // This color has no fFade alpha, so the background panel does not fade between
             // screens.
-            Color Col = new Color(OOT);
+            Color Col = new Color(vCol);
 
 			// HEADER ALWAYS
 			Rectangle TriviaBackground = new Rectangle(340, 320, 616, 228);
@@ -242,9 +242,9 @@ namespace Pong
 
             
 			// Scrambled Colors
-            int _count = (int)(3.0f * (float)Program.game.Rand.NextDouble());
-            OOT = Game1.ColDefs[_count].ToVector4();
-            Col = new Color(OOT);
+            int iCol = (int)(3.0f * (float)Program.game.Rand.NextDouble());
+            vCol = Game1.ColDefs[iCol].ToVector4();
+            Col = new Color(vCol);
 			_Drawer.DrawString(Program.game.Font2, "Dreamland Chronicles", new Vector2(440, 80), Col);
 			_Drawer.DrawString(Program.game.Font2, "Trivia Challenge", new Vector2(500, 110), Col);
 
@@ -348,9 +348,9 @@ namespace Pong
         public void Draw_Main(SpriteBatch _Drawer)
         {
             // Screen Colors!
-            Vector4 OOT = Game1.ColDefs[0].ToVector4();
-            OOT.W = fFade;
-            Color Col = new Color(OOT);
+            Vector4 vCol = Game1.ColDefs[0].ToVector4();
+            vCol.W = fFade;
+            Color Col = new Color(vCol);
 
 
             _Drawer.DrawString(Program.game.Font1, "Please select challenge level", new Vector2(460, 280), Col);
@@ -378,9 +378,9 @@ namespace Pong
                 // Full version only
 
                 // Screen Colors!
-                OOT = Game1.ColDefs[4].ToVector4();
-                OOT.W = fFade;
-                Col = new Color(OOT);
+                vCol = Game1.ColDefs[4].ToVector4();
+                vCol.W = fFade;
+                Col = new Color(vCol);
 
                 _Drawer.Draw(Images[2], new Vector2(460, 379), Col);
 
@@ -427,9 +427,9 @@ namespace Pong
         public void Draw_Start(SpriteBatch _Drawer)
         {
             // Screen Colors!
-            Vector4 OOT = Game1.ColDefs[0].ToVector4();
-            OOT.W = fFade;
-            Color Col = new Color(OOT);
+            Vector4 vCol = Game1.ColDefs[0].ToVector4();
+            vCol.W = fFade;
+            Color Col = new Color(vCol);
             
             // Teach the rules
             _Drawer.DrawString(Program.game.Font2, "You chose to answer " + iDifficulty + " questions", new Vector2(340, 260), Col);
@@ -476,32 +476,32 @@ namespace Pong
             if (iNewTriviaScreenActive == TRIVIA_QUESTION)
             {
                 // Which question was answered?
-                int _count = -1;
+                int iAnswer = -1;
                 // A=0, B=1, X=2, Y=3 must match the order of the answers in sTriviaAnswersText and
                 // the values in iCorrectAnswers. If several buttons register in the same frame,
                 // the last one checked (Y) wins.
                 if (Game1.PadInput[_index].Buttons.A == ButtonState.Pressed && Game1.OldPadInput[_index].Buttons.A != ButtonState.Pressed || Game1.KeyInput.IsKeyDown(Keys.A))
                 {
-                    _count = 0;
+                    iAnswer = 0;
                 }
                 if (Game1.PadInput[_index].Buttons.B == ButtonState.Pressed && Game1.OldPadInput[_index].Buttons.B != ButtonState.Pressed || Game1.KeyInput.IsKeyDown(Keys.B))
                 {
-                    _count = 1;
+                    iAnswer = 1;
                 }
                 if (Game1.PadInput[_index].Buttons.X == ButtonState.Pressed && Game1.OldPadInput[_index].Buttons.X != ButtonState.Pressed || Game1.KeyInput.IsKeyDown(Keys.X))
                 {
-                    _count = 2;
+                    iAnswer = 2;
                 }
                 if (Game1.PadInput[_index].Buttons.Y == ButtonState.Pressed && Game1.OldPadInput[_index].Buttons.Y != ButtonState.Pressed || Game1.KeyInput.IsKeyDown(Keys.Y))
                 {
-                    _count = 3;
+                    iAnswer = 3;
                 }
 
                 // if a Button was pressed
-                if (_count > -1)
+                if (iAnswer > -1)
                 {
                     // was this the right answer
-                    if (_count == iCorrectAnswers[iQuestionID])
+                    if (iAnswer == iCorrectAnswers[iQuestionID])
                     {
                         // Good answer retreived
                         iNewTriviaScreenActive = TRIVIA_RESULT_GOOD;
@@ -533,9 +533,9 @@ namespace Pong
         public void Draw_Question(SpriteBatch _Drawer)
         {
             // Screen Colors!
-            Vector4 OOT = Game1.ColDefs[0].ToVector4();
-            OOT.W = fFade;
-            Color Col = new Color(OOT);
+            Vector4 vCol = Game1.ColDefs[0].ToVector4();
+            vCol.W = fFade;
+            Color Col = new Color(vCol);
 
             // Bonus Display
             if (iNewTriviaScreenActive == TRIVIA_QUESTION)
@@ -591,9 +591,9 @@ namespace Pong
         public void Draw_Bad(SpriteBatch _Drawer)
         {
             // Screen Colors!
-            Vector4 OOT = Game1.ColDefs[0].ToVector4();
-            OOT.W = fFade;
-            Color Col = new Color(OOT);
+            Vector4 vCol = Game1.ColDefs[0].ToVector4();
+            vCol.W = fFade;
+            Color Col = new Color(vCol);
 
             _Drawer.DrawString(Program.game.Font2, "WRONG ANSWER", new Vector2(506, 260), Col);
             _Drawer.DrawString(Program.game.Font2, "current Score is " + iScore, new Vector2(450, 350), Col);
@@ -633,9 +633,9 @@ namespace Pong
         public void Draw_Good(SpriteBatch _Drawer)
         {
             // Screen Colors!
-            Vector4 OOT = Game1.ColDefs[0].ToVector4();
-            OOT.W = fFade;
-            Color Col = new Color(OOT);
+            Vector4 vCol = Game1.ColDefs[0].ToVector4();
+            vCol.W = fFade;
+            Color Col = new Color(vCol);
 
             _Drawer.DrawString(Program.game.Font2, "CORRECT!", new Vector2(574, 260), Col);
             _Drawer.DrawString(Program.game.Font1, "Bonus Score is " + iBonus, new Vector2(544, 350), Col);
@@ -683,17 +683,17 @@ namespace Pong
         public void Draw_Tally(SpriteBatch _Drawer)
         {
             // Screen Colors!
-            Vector4 OOT = Game1.ColDefs[0].ToVector4();
-            OOT.W = fFade;
-            Color Col = new Color(OOT);
+            Vector4 vCol = Game1.ColDefs[0].ToVector4();
+            vCol.W = fFade;
+            Color Col = new Color(vCol);
 
             // Scrambled Colors
-            int _count = (int)(3.0f * (float)Program.game.Rand.NextDouble());
-            OOT = Game1.ColDefs[_count].ToVector4();
-            Color ColL = new Color(OOT);
+            int iCol = (int)(3.0f * (float)Program.game.Rand.NextDouble());
+            vCol = Game1.ColDefs[iCol].ToVector4();
+            Color ScoreCol = new Color(vCol);
 
             _Drawer.DrawString(Program.game.Font2, "Final Score is ", new Vector2(544, 260), Col);
-            _Drawer.DrawString(Program.game.Font2, " " + iScore, new Vector2(610, 350), ColL);
+            _Drawer.DrawString(Program.game.Font2, " " + iScore, new Vector2(610, 350), ScoreCol);
 
             // iDifficulty is the number of questions asked in the run, so this reads as correct
             // answers out of the total.
@@ -995,7 +995,7 @@ namespace Pong
         /// <summary>
         /// COMPLETED QUESTIONS!
         /// </summary>
-        private static bool[] iQuestionsAsked = new bool[NUM_TRIVIA];
+        private static bool[] bQuestionsAsked = new bool[NUM_TRIVIA];
 
         /// <summary>
         /// Background and button texture names
