@@ -186,9 +186,9 @@ namespace Pong
                 Sound.PlayMusic(Sounds.MUSIC_SPLASH);
             }
 
-            // The literal 1 matches FADEIN_SG_LOGO. Scale goes from 0.75 to the 0.9 cap in about
-            // 150 updates, and the logo sound plays once when the cap is first hit.
-            if (fTimeLine > 1 && fTimeLine < FADEOUT_SG_LOGO)
+            // Scale goes from 0.75 to the 0.9 cap in about 150 updates, and the logo sound plays
+            // once when the cap is first hit.
+            if (fTimeLine > FADEIN_SG_LOGO && fTimeLine < FADEOUT_SG_LOGO)
             {
                 fAlphas[0] += LOGO_FADEIN;
                 fScales[0] += 0.001f;
@@ -439,15 +439,15 @@ namespace Pong
             int xoff = (int)_X - (iX / 2);
             int yoff = (int)_Y - (iY / 2);
 
-            Vector4 vOrange = Game1.ColDefs[0].ToVector4();
-            vOrange.W = _Alpha;
+            Vector4 vCol = Game1.ColDefs[0].ToVector4();
+            vCol.W = _Alpha;
 
-            Color cOrange = new Color(vOrange);
+            Color cCol = new Color(vCol);
 
             // Width is also multiplied by fAlphaFadeOut while the offset ignores it, so any value
             // below 1 trims from the right edge.
             Rectangle rRect = new Rectangle(xoff, yoff, (int)(iX * fAlphaFadeOut), iY);
-            _Drawer.Draw(Images[_Index], rRect, cOrange);
+            _Drawer.Draw(Images[_Index], rRect, cCol);
             
 
 
