@@ -9,8 +9,6 @@ using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 
 using Pong;
-#if !XBOX
-#endif
 
 namespace Pong
 {
@@ -170,11 +168,11 @@ namespace Pong
 
         public void Update(float _fTimeDelta)
         {
-            int typeMAX_PAGE_NUM = MAX_PAGE_NUM;
+            int iMaxPageNum = MAX_PAGE_NUM;
 
             if (Guide.IsTrialMode)
             {
-                typeMAX_PAGE_NUM = MAX_TRIAL_PAGE_NUM;
+                iMaxPageNum = MAX_TRIAL_PAGE_NUM;
             }
 
             int whichjoy = Program.game.iWhichjoy;
@@ -183,7 +181,7 @@ namespace Pong
             {
                 if (Game1.PadInput[whichjoy].Buttons.A == ButtonState.Pressed && Game1.OldPadInput[whichjoy].Buttons.A != ButtonState.Pressed  || Game1.KeyInput.IsKeyDown(Keys.A))
                 {
-                    if (iCurPage < typeMAX_PAGE_NUM)
+                    if (iCurPage < iMaxPageNum)
                     {
                         iNewPage = iCurPage + 1;
                         iSwitchPage = 1;
@@ -220,12 +218,12 @@ namespace Pong
                 }
                 if (Game1.PadInput[whichjoy].Triggers.Right > 0.9f || Game1.KeyInput.IsKeyDown(Keys.I))
                 {
-                    if (iCurPage + 1 < typeMAX_PAGE_NUM)
+                    if (iCurPage + 1 < iMaxPageNum)
                     {
                         iNewPage = iCurPage + 10;
-                        if (iNewPage > typeMAX_PAGE_NUM)
+                        if (iNewPage > iMaxPageNum)
                         {
-                            iNewPage = typeMAX_PAGE_NUM;
+                            iNewPage = iMaxPageNum;
                         }
                         iSwitchPage = 1;
                         fAlphaFadeOut = 1.0f;
@@ -245,7 +243,7 @@ namespace Pong
                 }
                 if (Game1.PadInput[whichjoy].DPad.Down == ButtonState.Pressed && Game1.OldPadInput[whichjoy].DPad.Down != ButtonState.Pressed)
                 {
-                    fPosY = -480;
+                    fPosY = -PAGE_X_RANGE;
                 }
                 if (Game1.PadInput[whichjoy].DPad.Left == ButtonState.Pressed && Game1.OldPadInput[whichjoy].DPad.Left != ButtonState.Pressed)
                 {
@@ -263,10 +261,10 @@ namespace Pong
                 inverted *= -1f;
             }
 
-            float Right_X = (float)Game1.PadInput[whichjoy].ThumbSticks.Right.X * inverted;
-            float Right_Y = (float)Game1.PadInput[whichjoy].ThumbSticks.Right.Y * inverted;
-            float Left_X = (float)Game1.PadInput[whichjoy].ThumbSticks.Left.X * inverted;
-            float Left_Y = (float)Game1.PadInput[whichjoy].ThumbSticks.Left.Y * inverted;
+            float Right_X = Game1.PadInput[whichjoy].ThumbSticks.Right.X * inverted;
+            float Right_Y = Game1.PadInput[whichjoy].ThumbSticks.Right.Y * inverted;
+            float Left_X = Game1.PadInput[whichjoy].ThumbSticks.Left.X * inverted;
+            float Left_Y = Game1.PadInput[whichjoy].ThumbSticks.Left.Y * inverted;
 
 
             if (Left_X > .2f || Left_Y < -.2f)
@@ -375,10 +373,10 @@ namespace Pong
                 }
             }
 
-            Int32 iW = (int)Pages[iPage].Width;
-            Int32 iH = (int)Pages[iPage].Height;
-            float fScaleW = (float)1280.0f / (float)iW;
-            float fScaleH = (float)720.0f / (float)iH;
+            int iW = Pages[iPage].Width;
+            int iH = Pages[iPage].Height;
+            float fScaleW = Game1.SCREEN_WIDTH / (float)iW;
+            float fScaleH = Game1.SCREEN_HEIGHT / (float)iH;
             float fScale = fScaleW;
             if (fScaleW > fScaleH) fScale = fScaleH;
             fScale *= fPageScale;
@@ -396,9 +394,9 @@ namespace Pong
                 fAspectW = 1.5f;
             }            
             iW = (int)(iW * fAspectW * Program.game.fAspectRatio * fScale);
-            iH = (int)((float)iH * fScale);
-            int newX = ((1280 - iW) / 2) + (int)fPosX;
-            int newY = ((720 - iH) / 2) + (int)fPosY;
+            iH = (int)(iH * fScale);
+            int newX = ((Game1.SCREEN_WIDTH - iW) / 2) + (int)fPosX;
+            int newY = ((Game1.SCREEN_HEIGHT - iH) / 2) + (int)fPosY;
             
             if (iSwitchPage > 0)
             {
