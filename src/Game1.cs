@@ -43,23 +43,23 @@ namespace Pong
         public const int STAGE_2_ALPHA = 1;
         public const int STAGE_3_ALPHA = 2;
 
-        private static Color Col_White = new Color((byte)244, (byte)244, (byte)244, (byte)255);
-        private static Color Col_Green = new Color((byte)155, (byte)255, (byte)160, (byte)255);
-        private static Color Col_Yellow = new Color((byte)255, (byte)255, (byte)109, (byte)255);
-        private static Color Col_Cyan = new Color((byte)122, (byte)255, (byte)255, (byte)255);
-        private static Color Col_Red = new Color((byte)255, (byte)0, (byte)0, (byte)255);
-        private static Color Col_Blue = new Color((byte)40, (byte)40, (byte)255, (byte)255);
-        private static Color Col_Black = new Color((byte)0, (byte)0, (byte)0, (byte)255);
+        private static Color Col_White = new Color(244, 244, 244, 255);
+        private static Color Col_Green = new Color(155, 255, 160, 255);
+        private static Color Col_Yellow = new Color(255, 255, 109, 255);
+        private static Color Col_Cyan = new Color(122, 255, 255, 255);
+        private static Color Col_Red = new Color(255, 0, 0, 255);
+        private static Color Col_Blue = new Color(40, 40, 255, 255);
+        private static Color Col_Black = new Color(0, 0, 0, 255);
 
-        private static Color Col_LtGrey = new Color((byte)220, (byte)220, (byte)220, (byte)255);
-        private static Color Col_MidGrey = new Color((byte)190, (byte)190, (byte)190, (byte)255);
-        private static Color Col_DarkGrey = new Color((byte)160, (byte)160, (byte)160, (byte)255);
-        private static Color Col_BrightYellow = new Color((byte)255, (byte)255, (byte)180, (byte)255);
+        private static Color Col_LtGrey = new Color(220, 220, 220, 255);
+        private static Color Col_MidGrey = new Color(190, 190, 190, 255);
+        private static Color Col_DarkGrey = new Color(160, 160, 160, 255);
+        private static Color Col_BrightYellow = new Color(255, 255, 180, 255);
 
-        private static Color Col_BarGreen = new Color((byte)000, (byte)255, (byte)033, (byte)255);
-        private static Color Col_BarYellow = new Color((byte)255, (byte)216, (byte)000, (byte)255);
-        private static Color Col_BarOrange = new Color((byte)255, (byte)106, (byte)000, (byte)255);
-        private static Color Col_BarRed = new Color((byte)255, (byte)0, (byte)0, (byte)255);
+        private static Color Col_BarGreen = new Color(0, 255, 33, 255);
+        private static Color Col_BarYellow = new Color(255, 216, 0, 255);
+        private static Color Col_BarOrange = new Color(255, 106, 0, 255);
+        private static Color Col_BarRed = new Color(255, 0, 0, 255);
 
         public static Color[] ColDefs = { Col_White, Col_Green, Col_Yellow, Col_Cyan, Col_Red, Col_Blue, Col_Black, Col_LtGrey, 
                                             Col_MidGrey, Col_DarkGrey, Col_BrightYellow, Col_BarGreen, Col_BarYellow, Col_BarOrange, Col_BarRed };
@@ -326,7 +326,7 @@ namespace Pong
 
                 if (Rand.NextDouble() * 100 < 10f) // 10% chance per frame to spawn
                 {
-                    Vector2 vPitPos = new Vector2(100 + (int)(Rand.NextDouble() * (1280.0f - 200.0f)), 30 + (int)(Rand.NextDouble() * (690.0f - 30.0f)));
+                    Vector2 vPitPos = new Vector2(100 + (int)(Rand.NextDouble() * (SCREEN_WIDTH - 200.0f)), 30 + (int)(Rand.NextDouble() * (690.0f - 30.0f)));
                     EffectManager.CreateAndPlaceEffect(vPitPos, 0);
                 }
                 EffectManager.Update();
@@ -548,7 +548,7 @@ namespace Pong
             {
                 ButtonText[Program.game.BUTTON_TL] = "Decrease Volume    ("  + Sound.MusicVol.ToString() + ")";
 
-                for (int i = 0; i < 14; i++)
+                for (int i = 0; i < BUTTON_BG; i++)
                 {
                     if (ButtonText[i] != "" && i != BUTTON_STORY)
                         SingleButtonHelpDraw(i, _Drawer);
@@ -629,8 +629,7 @@ namespace Pong
             lessBigWidth = (iFrame) * _width;
             yOffset = yCount * _height;
 
-            Vector2 vRet = new Vector2(lessBigWidth, yOffset);
-            return vRet;
+            return new Vector2(lessBigWidth, yOffset);
 
         }
 
