@@ -52,7 +52,7 @@ namespace Pong
 
             // In trial mode, Y on any of the four pads opens the marketplace for that pad, not
             // just the active one.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < Game1.MAX_GAMERS; i++)
             {
                 if (Guide.IsTrialMode)
                 {
@@ -104,7 +104,7 @@ namespace Pong
             Rectangle Dimensions = new Rectangle(-100 - (int)(fExpandVal * 100),
                                                 -50 - (int)(fExpandVal * 50),
                                                 1480 + (int)(fExpandVal * 200),
-                                                (int)820 + (int)(fExpandVal * 100));
+                                                820 + (int)(fExpandVal * 100));
             _Drawer.Draw(Images[0], Dimensions, texCol);
 
             int cutoff = 5;
