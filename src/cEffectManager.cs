@@ -144,10 +144,9 @@ namespace Pong
 
             for (int i = 0; i < EFFECTS_NUM; i++)
             {
-                string sTemp = "backgrounds/" + sNAMES[i];
                 // Effects is an array of structs, and indexing the array element writes into the
                 // stored struct. Copying it to a local first would drop the texture.
-                Effects[i].pTexture = Program.game.Content.Load<Texture2D>(sTemp);
+                Effects[i].pTexture = Program.game.Content.Load<Texture2D>("backgrounds/" + sNAMES[i]);
             }
 
             iNumActiveEffects = 0;
